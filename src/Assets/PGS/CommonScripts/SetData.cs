@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class SetData : MonoBehaviour {
+
+
+
+	public Vector3 PositionData;
+	
+
+}
