@@ -56,12 +56,12 @@ public class AdSocial {
 
 	public void AddUserData(int  points,string ident)
 	{
-
+		PlayGameServices.submitScore(ident, points);
 	}
 
 	public void ViedUserData(string ident)
 	{
-
+		PlayGameServices.showLeaderboards();
 	}
 	//ChartBoost
 	public void ChartBoostInit(string id, string signature){

@@ -59,7 +59,7 @@ public class SpinWeelManager : MonoBehaviour {
 
 	public void  SetState (WeelButton.Init init)
 	{
-		if (init == WeelButton.Init.run)
+		if (init == WeelButton.Init.Start)
 		{
 			StartWeel();
 		}else

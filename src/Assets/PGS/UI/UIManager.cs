@@ -17,7 +17,7 @@ public class UIManager : MonoBehaviour {
 		if(GUIElements.Count > 0){
 			
 			if(GUIElements.Count > 0){
-				foreach(KeyValuePair<float, UIBase> element in GUIElements){
+				foreach(KeyValuePair<float, UIBase> element in new SortedList<float, UIBase>(GUIElements)){
 					element.Value.Check();
 				}
 			}

@@ -11,11 +11,11 @@ public class DisableEnableMenu : MonoBehaviour
 	public GameObject [] OpenMenu;
 	public GameObject [] ClosedMenu;
 
-	private GameObject TargetObject;
+	private static GameObject TargetObject;
 
 	void Awake()
 	{
-		TargetObject = GameObject.Find ("TargetObjects");
+		if (!TargetObject) TargetObject = GameObject.Find ("TargetObjects");
 
 	}
 

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class InfoViewManager : MonoBehaviour
+{
+	public GameObject LevelUpView;
+
+	public void ViewLevelUp()
+	{
+		LevelUpView.SetActive(true);
+	}
+}

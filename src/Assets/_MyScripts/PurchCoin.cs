@@ -1,0 +1,7 @@
+public enum PurchCoin
+{
+	One,
+	Two,
+	Three,
+	Four
+}
