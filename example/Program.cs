@@ -266,8 +266,8 @@ public static class Program
 	static GameObject Alert(string name, string text)
 	{
 		GameObject alert = Panel(name, false);
-		Label(name + "Text", alert.transform, 120, 400, text);
-		Menu(Button(name + "Ok", alert.transform, 270, 460), null, alert);
+		Label(name + "Text", alert.transform, 120, 200, text);
+		Menu(Button(name + "Ok", alert.transform, 270, 260), null, alert);
 		return alert;
 	}
 

@@ -328,6 +328,7 @@ public class MenuTests : Play
 		Tap(pursh.x + 1, pursh.y + 1);
 		Assert.DoesNotContain(GUI.drawn, d => d.Key == "[Pursh1]");
 		Assert.DoesNotContain("purchase", Printed);
+		Assert.DoesNotContain("Error", Printed);
 	}
 }
 
