@@ -98,8 +98,9 @@ public static class Program
 
 		GameObject mainCamera = Obj("Main Camera", null, 0, 0, -10);
 		mainCamera.tag = "MainCamera";
-		mainCamera.AddComponent<Camera>().orthographic = true;
-		mainCamera.GetComponent<Camera>().orthographicSize = 10;
+		Camera main = mainCamera.AddComponent<Camera>();
+		main.orthographic = true;
+		main.orthographicSize = 10;
 		mainCamera.AddComponent<Ratio>();
 
 		GameManager game = Obj("GameManager", null, 0, 0, 0).AddComponent<GameManager>();
