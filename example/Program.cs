@@ -26,7 +26,7 @@ public static class Program
 			string[] word = line.Trim().Split(' ');
 			switch (word[0])
 			{
-			case "tap": Engine.Click(float.Parse(word[1]), Screen.height - float.Parse(word[2])); Engine.Frame(); break;
+			case "tap": Tap(float.Parse(word[1]), float.Parse(word[2])); break;
 			case "press": Press(line.Trim().Substring(5).Trim()); break;
 			case "wait": Engine.Run(float.Parse(word[1])); break;
 			case "fall": Fall(); break;
@@ -45,6 +45,13 @@ public static class Program
 		Console.WriteLine("screen: " + string.Join(" | ", GUI.drawn.Select(d => d.Key)));
 	}
 
+	// A click at a screen point, origin top left as the GUI's.
+	public static void Tap(float x, float y)
+	{
+		Engine.Click(x, Screen.height - y);
+		Engine.Frame();
+	}
+
 	// A click in the middle of the named object's on-screen rect, or of the button drawn with that name.
 	public static void Press(string name)
 	{
@@ -56,8 +63,7 @@ public static class Program
 			Console.WriteLine("nothing named " + name + " on screen");
 			return;
 		}
-		Engine.Click(rect.x + rect.width / 2, Screen.height - (rect.y + rect.height / 2));
-		Engine.Frame();
+		Tap(rect.x + rect.width / 2, rect.y + rect.height / 2);
 	}
 
 	// The physics' part: the oldest coin on the table reaches the collector.

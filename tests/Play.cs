@@ -36,12 +36,7 @@ public abstract class Play : IDisposable
 		Engine.Run(1.2f);
 	}
 
-	// A tap at a screen point, origin top left.
-	protected static void Tap(float x, float y)
-	{
-		Engine.Click(x, Screen.height - y);
-		Engine.Frame();
-	}
+	protected static void Tap(float x, float y) { Program.Tap(x, y); }
 
 	protected static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 	protected static string Text(string label) { return Find<UILabel>(label).UI_Data.Text; }

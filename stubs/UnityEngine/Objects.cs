@@ -64,7 +64,7 @@ namespace UnityEngine
 			T c = new T();
 			c.gameObject = this;
 			components.Add(c);
-			if (c is MonoBehaviour && transform != null && activeInHierarchy && !Engine.loading) Engine.Wake(c as MonoBehaviour);
+			if (c is MonoBehaviour && activeInHierarchy && !Engine.loading) Engine.Wake(c as MonoBehaviour);
 			return c;
 		}
 
