@@ -2,7 +2,6 @@
 // scene files (the game's objects with their inspector values), runs frames, and turns typed lines into
 // taps, presses, waits, coin contacts and app pauses, printing what the GUI drew after each line.
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 
@@ -171,7 +170,7 @@ public static class Program
 			field.SetValue(sound, new AudioClip { name = field.Name, length = 1.5f });
 
 		Obj("Localisation", null, 0, 0, 0).AddComponent<Localisation>().LandXML = new[] { "English", "Russian" }
-			.Select(l => new TextAsset(File.ReadAllText(Path.Combine(Application.streamingAssetsPath, l + ".xml")))).ToArray();
+			.Select(l => new TextAsset(new WWW(Application.streamingAssetsPath + "/" + l + ".xml").text)).ToArray();
 
 		// Level up.
 		GameObject levelUp = Panel("LevelUpView", true);

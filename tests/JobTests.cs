@@ -339,6 +339,8 @@ public class SoundTests : Play
 	{
 		Start();
 		SoundManager sound = SoundManager.instance;
+		sound.AudioPlay(SoundManager.SoundType.Sound_None);
+		Assert.Null(sound.GetComponent<AudioSource>());
 		sound.AudioPlay(SoundManager.SoundType.Sound_Shake);
 		Assert.NotNull(sound.GetComponent<AudioSource>());
 		Engine.Run(1.6f);

@@ -14,7 +14,8 @@ namespace UnityEngine
 	public static class Application
 	{
 		static string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "CoinPusher");
-		public static string streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+		// As on Android, the streaming assets lie inside the package: they are reached by URL, through WWW.
+		public static string streamingAssetsPath = "jar:file://" + Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
 		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static SystemLanguage systemLanguage = Enum.TryParse(CultureInfo.CurrentUICulture.Parent.EnglishName, out SystemLanguage l) ? l : SystemLanguage.Unknown;
 
@@ -26,6 +27,13 @@ namespace UnityEngine
 
 		public static AsyncOperation LoadLevelAsync(string name) { return Engine.LoadAsync(name); }
 		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
+	}
+
+	public class WWW
+	{
+		public readonly string text;
+		public bool isDone { get { return true; } }
+		public WWW(string url) { text = File.ReadAllText(new Uri(url.StartsWith("jar:") ? url.Substring(4) : url).LocalPath); }
 	}
 
 	public static class Screen

@@ -37,6 +37,8 @@ public class SoundManager : MonoBehaviour
 		if (gameManager.Mute)
 		{
 			AudioClip clip = GetClip(type);
+			if (clip == null)
+				return;
 
 			source = gameObject.AddComponent<AudioSource>();
 			source.clip = clip;

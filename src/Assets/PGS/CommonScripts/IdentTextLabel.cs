@@ -22,7 +22,10 @@ public class IdentTextLabel : MonoBehaviour {
 		if(root == null){
 			textXML = new XmlDocument ();
 			textXML.XmlResolver = null;
-			textXML.Load(Application.streamingAssetsPath+"/LocalBase.xml");
+			string path = Application.streamingAssetsPath+"/LocalBase.xml";
+			WWW www = new WWW(path.Contains("://") ? path : "file://"+path);
+			while(!www.isDone){}
+			textXML.LoadXml(www.text);
 			element = textXML.DocumentElement;
 			root = element;
 		}
