@@ -64,7 +64,7 @@ public class ScoreManager : MonoBehaviour {
 
 		} else 
 		{
-			Debug.LogError("Level Label is NotConvertedAttribute assigned!");
+			Debug.LogError("Level Label is not assigned!");
 		}
 
 		return level;
@@ -103,7 +103,7 @@ public class ScoreManager : MonoBehaviour {
 
 		} else 
 		{
-			Debug.LogError("Score Label is NotConvertedAttribute assigned!");
+			Debug.LogError("Score Label is not assigned!");
 		}
 	}
 
@@ -120,7 +120,7 @@ public class ScoreManager : MonoBehaviour {
 
 			
 		} else {
-			Debug.LogError ("CoinsCount Label is NotConvertedAttribute assigned!");
+			Debug.LogError ("CoinsCount Label is not assigned!");
 		}
 	}
 
@@ -137,7 +137,7 @@ public class ScoreManager : MonoBehaviour {
 
 			
 		} else {
-			Debug.LogError ("CoinsCount Label is NotConvertedAttribute assigned!");
+			Debug.LogError ("CoinsCount Label is not assigned!");
 		}
 	}
 	
