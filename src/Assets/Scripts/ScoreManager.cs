@@ -189,7 +189,7 @@ public class ScoreManager : MonoBehaviour {
             {
                 CoinsCount.UI_Data.Text = "42";
             }
-			Score.UI_Data.Text = "0/" + "100";
+			Score.UI_Data.Text = "0/" + targetStartScore;
 
 			currenctCoins=0;
 		}		
@@ -269,13 +269,12 @@ public class ScoreManager : MonoBehaviour {
         int levelcounts = 0;
         int count = 3;
         int multipl = 0;
-        int TargetStar = this.targetStartScore;
         for (int i = 1; i < level; i++)
         {
             multipl += count;
         }
 
-        levelcounts = currentLevelMaxCoins+ TargetStar+ multipl;
+        levelcounts = currentLevelMaxCoins+ targetStartScore+ multipl;
 
 		return levelcounts;
 	}
@@ -288,7 +287,6 @@ public class ScoreManager : MonoBehaviour {
 
         int count = 3;
         int multipl = 0;
-        int TargetStar = this.targetStartScore;
         for (int i = 1; i < level; i++)
         {
             multipl += count;
@@ -296,7 +294,7 @@ public class ScoreManager : MonoBehaviour {
 
       
 
-        oldLevelCoins = currentLevelMaxCoins- TargetStar - multipl;
+        oldLevelCoins = currentLevelMaxCoins- targetStartScore - multipl;
 
 		return oldLevelCoins;
 	}
