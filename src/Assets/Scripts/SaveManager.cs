@@ -56,11 +56,7 @@ public class SaveManager
 	//return path
 	static private string savePath {
 		get {
-			string path=string.Empty;
-
-			path = Application.persistentDataPath + "/PlayerData.txt";
-			
-			return path;
+			return Application.persistentDataPath + "/PlayerData.txt";
 		}
 
 	}
@@ -123,22 +119,14 @@ public class SaveManager
 	//return path
 	static private string convetPath {
 		get {
-			string path=string.Empty;
-
-			path = Application.persistentDataPath + "/PlayerPrefs.txt";
-			
-			return path;
+			return Application.persistentDataPath + "/PlayerPrefs.txt";
 		}
 		
 	}
 
 	public bool Convert ()
 	{
-		bool isConvert=false;
-		if(File.Exists(convetPath))
-			isConvert=true;
-
-		return isConvert;
+		return File.Exists(convetPath);
 	}
 
 	public void DeleteData()
@@ -152,9 +140,7 @@ public class SaveManager
 	//return save time
 	string SaveTime() 
 	{
-		string time = string.Empty;
-		time = System.DateTime.Now.ToString();
-		return time;
+		return System.DateTime.Now.ToString();
 	}
 }
 

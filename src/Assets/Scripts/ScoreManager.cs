@@ -150,9 +150,7 @@ public class ScoreManager : MonoBehaviour {
 	{
 		string strScore = Score.UI_Data.Text;
 		string StrScore = strScore.Substring (0, strScore.IndexOf ("/"));
-		int ChangeScore = Convert.ToInt32 (StrScore);	
-		
-		return ChangeScore;
+		return Convert.ToInt32 (StrScore);
 	}
 
 	public int GetLevelMaxCoinsCount()
@@ -259,14 +257,12 @@ public class ScoreManager : MonoBehaviour {
 
         if (SoundManager.instance)
         {
-            SoundManager.SoundType _SoundType = SoundManager.SoundType.Sound_Levelup;
-            SoundManager.instance.PlayPointSound(_SoundType, transform.position);
+            SoundManager.instance.PlayPointSound(SoundManager.SoundType.Sound_Levelup, transform.position);
         }
 	}
 
 	private int CalculateLevelCoins(int level)
 	{
-        int levelcounts = 0;
         int count = 3;
         int multipl = 0;
         for (int i = 1; i < level; i++)
@@ -274,17 +270,13 @@ public class ScoreManager : MonoBehaviour {
             multipl += count;
         }
 
-        levelcounts = currentLevelMaxCoins+ targetStartScore+ multipl;
-
-		return levelcounts;
+		return currentLevelMaxCoins+ targetStartScore+ multipl;
 	}
 
 
 
 	private int CalculateOldMaxCoinsCount(int level)
 	{
-		int oldLevelCoins = 0;
-
         int count = 3;
         int multipl = 0;
         for (int i = 1; i < level; i++)
@@ -294,9 +286,7 @@ public class ScoreManager : MonoBehaviour {
 
       
 
-        oldLevelCoins = currentLevelMaxCoins- targetStartScore - multipl;
-
-		return oldLevelCoins;
+		return currentLevelMaxCoins- targetStartScore - multipl;
 	}
 
 

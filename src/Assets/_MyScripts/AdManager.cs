@@ -321,8 +321,7 @@ public class AdManager : MonoBehaviour
 		if( ScoreManager.instance )
 		{
 			ScoreData scoreData = ScoreManager.instance.GetScoreData();
-			string review = string.Empty;
-			review = "Congratulations! You made it to Level " + scoreData.Level + "! Please rate or review " + StringData.gameName + " to give us valuable feedback!";
+			string review = "Congratulations! You made it to Level " + scoreData.Level + "! Please rate or review " + StringData.gameName + " to give us valuable feedback!";
 			string AppleAppID = GetReviewValByPlatform();
 
 			if(adSocialController!=null){
@@ -415,9 +414,7 @@ public class AdManager : MonoBehaviour
 			string score = scoreData.Score.Substring( 0 , scoreData.Score.IndexOf( "/" ) );
 			string level = scoreData.Level;
 			
-			string text = "Hello my Game";
-			
-			text = "My current score on " + StringData.gameName + " is " + score + " in level " + level;
+			string text = "My current score on " + StringData.gameName + " is " + score + " in level " + level;
 			
 			if(adSocialController!=null){
 				Debug.Log ("~~~~ FacebookPostMessage : {"+ text +"}");

@@ -140,13 +140,11 @@ public class SpinWeelManager : MonoBehaviour {
 	/// <param name="_angle">_angle.</param>
 	private void DrawTexture(Texture2D _texture, Rect _rect,float _angle)
 	{
-		 Rect rect = _rect;
 		Vector2  pivotPoint = new Vector2  (texture_wheel.RectElement.x +(texture_wheel.RectElement.width / 2), texture_wheel.RectElement.y +(texture_wheel.RectElement.height / 2));
-		Texture2D texture=  _texture;
 		Matrix4x4  tmpMatrix =  GUI.matrix;
 		
 		 GUIUtility.RotateAroundPivot( _angle,  pivotPoint);		
-		 GUI.DrawTexture(rect, texture);
+		 GUI.DrawTexture(_rect, _texture);
 		 GUI.matrix = tmpMatrix;
 	}
 

@@ -56,9 +56,7 @@ public class Localisation : MonoBehaviour {
 	
 	void IdentXML(int index){
 		
-		string tempS = LandXML[index].ToString();
-		
-		xmlDocument.Load(new StringReader(tempS));
+		xmlDocument.Load(new StringReader(LandXML[index].ToString()));
 		
 		
 		rootElement = xmlDocument.DocumentElement;

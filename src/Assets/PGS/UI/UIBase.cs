@@ -61,8 +61,7 @@ public abstract class UIBase : MonoBehaviour {
 				startFontSize = 	UI_Data.Style.fontSize;
 			}
 
-			Vector3 temp = transform.position;
-			Depth = -temp.z;
+			Depth = -transform.position.z;
 			RectElement = CalculateRect();
 		}
 		AddElement();
@@ -173,20 +172,15 @@ public abstract class UIBase : MonoBehaviour {
 
 	public	void	SetPosition(float delta){
 		
-		float	newY = 0;
-		float	newX = 0;
-
-		newY = startPosition.y + startPosition.y * (delta -1);
-		newX = startPosition.x + startPosition.x * (delta - 1);
+		float	newY = startPosition.y + startPosition.y * (delta -1);
+		float	newX = startPosition.x + startPosition.x * (delta - 1);
 
 		transform.localPosition = new Vector3(newX,newY,transform.position.z);	
 	}
 
 	void	SetFontSize(float scale){
 		
-		float baseFont  = startFontSize;
-
-		UI_Data.Style.fontSize = (int)(baseFont * scale);
+		UI_Data.Style.fontSize = (int)(startFontSize * scale);
 
 
 	}

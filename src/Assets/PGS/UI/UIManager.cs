@@ -35,8 +35,7 @@ public class UIManager : MonoBehaviour {
 	}
 
 	public	float	GetScale(){
-		float scale = Screen.width / TargetResolution.x ;
-		return scale;
+		return Screen.width / TargetResolution.x ;
 	}
 	
 	

@@ -62,9 +62,7 @@ public class UIPanel : MonoBehaviour {
 	}
 
 	public	bool	ClickIsContains(Vector3 inputPosition){
-		bool interset = false;
-
-		return interset;
+		return false;
 	}
 
 	void	CheckUIElements(float scale){
