@@ -84,7 +84,7 @@ public class TapManager : MonoBehaviour
 			if (Input.GetMouseButtonDown (0)) {
 				ConvertTouchPoint (Input.mousePosition);
 			} else if (Input.touches.Length > 0) {
-				Touch touch = (Input.touches [0]);
+				Touch touch = Input.touches [0];
 				switch (touch.phase) {
 				case TouchPhase.Began:
 					ConvertTouchPoint (touch.position);

@@ -83,8 +83,8 @@ public class SaveManager
 				CoinData coin = new CoinData();
 				coin.CoinName = "Coin " + i;
 				coin.CoinType = (int)manager.CoinsList[i].cointType;
-				coin.PrizeType = (int)manager.CoinsList[i].prizeType;
-				coin.PrizeSubType = (int)manager.CoinsList[i].prizeSubType;
+				coin.PrizeType = manager.CoinsList[i].prizeType;
+				coin.PrizeSubType = manager.CoinsList[i].prizeSubType;
 				coin.PositionX = manager.CoinsList[i].transform.position.x;
 				coin.PositionY = manager.CoinsList[i].transform.position.y;
 				coin.PositionZ = manager.CoinsList[i].transform.position.z;

@@ -5,7 +5,7 @@ public class UILabel : UIBase {
 	protected override void CheckElement ()
 	{
 		 
-		if(UI_Data != null && UI_Data != null)
+		if(UI_Data != null)
 		{
 			if(UI_Data.Image){
 				GUI.Label(RectElement,UI_Data.Image);
