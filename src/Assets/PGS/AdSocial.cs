@@ -72,8 +72,8 @@ public class AdSocial {
 		Chartboost.CBBinding.cacheMoreApps();
 	}
 	
-	public void CacheInterval(String i){
-		Chartboost.CBBinding.cacheInterstitial(i);
+	public void CacheInterstitial(String location){
+		Chartboost.CBBinding.cacheInterstitial(location);
 		}
 	
 	public void ShowMoreApps(){
